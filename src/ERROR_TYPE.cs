@@ -1,0 +1,8 @@
+/// <summary>
+/// Kind of failure reported by the ad system.
+/// </summary>
+public enum ERROR_TYPE
+{
+    ERROR,
+    EXCEPTION
+}
