@@ -2,6 +2,11 @@ using UnityEngine;
 
 public class YardSpawner : MonoBehaviour
 {
+    private void Start()
+    {
+        LoadAnimal();
+    }
+
     /// <summary>
     /// Spawns one animal here with a random heading, parented under MapController.
     /// </summary>

@@ -1,0 +1,10 @@
+namespace UnityEngine.UI.Extensions.Examples
+{
+    public class Example01CellDto : ExampleCellDto
+    {
+    }
+
+    public class Example01ScrollView : ExampleScrollView<Example01CellDto>
+    {
+    }
+}

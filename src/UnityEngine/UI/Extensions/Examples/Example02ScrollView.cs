@@ -1,0 +1,10 @@
+namespace UnityEngine.UI.Extensions.Examples
+{
+    public class Example02CellDto : ExampleCellDto
+    {
+    }
+
+    public class Example02ScrollView : ExampleScrollView<Example02CellDto>
+    {
+    }
+}
