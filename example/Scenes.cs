@@ -36,12 +36,13 @@ public static class Scenes
             Engine.Frame();
     }
 
-    public static string Shown(Transform parent) => string.Join(", ",
-        Enumerable.Range(0, parent.childCount).Select(parent.GetChild).Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name));
+    static string Names(Transform parent, Func<Transform, bool> which) => string.Join(", ",
+        Enumerable.Range(0, parent.childCount).Select(parent.GetChild).Where(which).Select(t => t.gameObject.name));
+
+    public static string Shown(Transform parent) => Names(parent, t => t.gameObject.activeSelf);
 
     // What stands under parent at a world position.
-    public static string At(Transform parent, Vector3 position) => string.Join(", ", Enumerable.Range(0, parent.childCount)
-        .Select(parent.GetChild).Where(t => t.position.ToString() == position.ToString()).Select(t => t.gameObject.name));
+    public static string At(Transform parent, Vector3 position) => Names(parent, t => t.position.ToString() == position.ToString());
 
     public static float Heading(Transform transform)
     {

@@ -50,21 +50,24 @@ namespace UnityEngine
                     b.started = true;
                     Call(b, "Start");
                 }
-            foreach (var b in Behaviours())
-                if (b.started && b.enabledNow)
-                    Call(b, "Update");
+            Send("Update");
             foreach (var c in running.ToArray())
                 if (!c.done && c.frame < frame && (c.wait is WaitForSeconds ? Now >= c.at - 1e-5 : !(c.wait is Coroutine k) || k.done))
                     Step(c);
             running.RemoveAll(c => c.done);
-            foreach (var b in Behaviours())
-                if (b.started && b.enabledNow)
-                    Call(b, "LateUpdate");
+            Send("LateUpdate");
             foreach (var due in pending.Where(p => p.at <= Now + 1e-5).ToArray())
             {
                 pending.Remove(due);
                 Kill(due.target);
             }
+        }
+
+        static void Send(string message)
+        {
+            foreach (var b in Behaviours())
+                if (b.started && b.enabledNow)
+                    Call(b, message);
         }
 
         static MonoBehaviour[] Behaviours() =>
