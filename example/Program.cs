@@ -2,8 +2,6 @@
 using Console = System.Console;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.UI.Extensions.Examples;
 using static Scenes;
 
 Random.InitState(7);
@@ -118,9 +116,9 @@ var level = CrossSceneSingelton<LevelController>.Instance;
 Console.WriteLine($"kept across scene loads: {level.gameObject.name}, CurrentLevel {level.CurrentLevel}");
 
 Console.WriteLine("== Scroll examples");
-foreach (var (scene, scrollView) in new[] { (typeof(Example01Scene), typeof(Example01ScrollView)), (typeof(Example02Scene), typeof(Example02ScrollView)), (typeof(Example03Scene), typeof(Example03ScrollView)) })
+foreach (var (scene, scrollView) in ScrollExamples)
 {
     var content = Scroll(scene, scrollView);
     Engine.Frame();
-    Console.WriteLine($"{scene.Name}: {string.Join(", ", Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<Text>().text))}");
+    Console.WriteLine($"{scene.Name}: {string.Join(", ", Cells(content))}");
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.UI.Extensions.Examples;
 
 public record UiScene(UIController Ui, GameController Game, Transform Canvas, Text Level, Text Passed, Text Timer, Text Caught, Text Must, Image Animal);
 public record EffectsScene(TextEffectController Praise, Button Button);
@@ -193,6 +194,18 @@ public static class Scenes
         root.gameObject.SetActive(true);
         return new MapScene(map.transform, points, yard, fence.GetComponent<Collider>(), yardSpawner, components);
     }
+
+    // The three scroll examples: each scene with its scroll view.
+    public static readonly (Type Scene, Type ScrollView)[] ScrollExamples =
+    {
+        (typeof(Example01Scene), typeof(Example01ScrollView)),
+        (typeof(Example02Scene), typeof(Example02ScrollView)),
+        (typeof(Example03Scene), typeof(Example03ScrollView)),
+    };
+
+    // The text of each cell under a scroll view's content.
+    public static string[] Cells(Transform content) =>
+        Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<Text>().text).ToArray();
 
     public static Transform Scroll(Type sceneType, Type scrollViewType)
     {

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Scenes;
 
@@ -100,13 +99,11 @@ public class UtilityTests
     public void ScrollExamplesShowTwentyCells()
     {
         var expected = Enumerable.Range(0, 20).Select(i => "Cell " + i);
-        foreach (var (scene, scrollView) in new[] { (typeof(UnityEngine.UI.Extensions.Examples.Example01Scene), typeof(UnityEngine.UI.Extensions.Examples.Example01ScrollView)),
-            (typeof(UnityEngine.UI.Extensions.Examples.Example02Scene), typeof(UnityEngine.UI.Extensions.Examples.Example02ScrollView)),
-            (typeof(UnityEngine.UI.Extensions.Examples.Example03Scene), typeof(UnityEngine.UI.Extensions.Examples.Example03ScrollView)) })
+        foreach (var (scene, scrollView) in ScrollExamples)
         {
             var content = Scroll(scene, scrollView);
             Engine.Frame();
-            Assert.Equal(expected, Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<Text>().text));
+            Assert.Equal(expected, Cells(content));
         }
     }
 }
