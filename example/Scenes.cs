@@ -148,6 +148,7 @@ public static class Scenes
         var root = Root("Sprites").transform;
         var image = Make("Image", root, typeof(Image), typeof(SpriteAnimationController));
         image.GetComponent<SpriteAnimationController>().Animations = animations.ToList();
+        image.GetComponent<SpriteAnimationController>().PlayOnAwake = true;
         root.gameObject.SetActive(true);
         return image.GetComponent<Image>();
     }

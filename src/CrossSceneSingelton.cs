@@ -15,8 +15,8 @@ public class CrossSceneSingelton<T> : MonoBehaviour where T : MonoBehaviour
     {
         get
         {
-            // Once any instance is destroyed, the getter returns null for the rest of the run
-            // instead of recreating an object during shutdown.
+            // Once the application is quitting, the getter returns null instead of recreating an
+            // object during shutdown.
             if (applicationIsQuitting)
                 return null;
 
@@ -50,7 +50,7 @@ public class CrossSceneSingelton<T> : MonoBehaviour where T : MonoBehaviour
         }
     }
 
-    public void OnDestroy()
+    public void OnApplicationQuit()
     {
         applicationIsQuitting = true;
     }

@@ -36,7 +36,7 @@ public class MapComponents : MonoBehaviour
     private static MapComponents instance = null;
 
     /// <summary>
-    /// Appends children again on every call, so repeated calls return duplicates in the same list.
+    /// Collects the children again on every call, into the same list.
     /// </summary>
     public List<Transform> GetTransformsPoints()
     {
@@ -46,6 +46,7 @@ public class MapComponents : MonoBehaviour
     private void CollectSwpawners()
     {
         // Children are added in hierarchy order.
+        points.Clear();
         for(int i = 0; i < pointsParent.childCount; i++)
         {
             points.Add(pointsParent.GetChild(i));

@@ -28,19 +28,18 @@ public class MapSpawner : MonoBehaviour
         yardGroupAtStart = MapController.GetLevelData().YardGroupAtStart;
         hayAtStart = MapController.GetLevelData().HayAtStart;
 
-        // Yields 0 to 99; bands are inclusive at the top, so the animal band covers animalsAtStart
-        // + 1 values.
+        // Yields 0 to 99; each band covers as many values as its share.
         int randomItemPercent = Random.Range(0, 100);
 
-        // Example: animals 30, boxes 20 gives animals 0–30 and boxes 31–50; rolls above the summed
-        // shares leave item null.
-        if (randomItemPercent <= animalsAtStart)
+        // Example: animals 30, boxes 20 gives animals 0–29 and boxes 30–49; rolls at or above the
+        // summed shares leave item null.
+        if (randomItemPercent < animalsAtStart)
             item = MapController.GetAnimalsAtStart();
-        else if (randomItemPercent > animalsAtStart && randomItemPercent <= animalsAtStart + boxesAtStart)
+        else if (randomItemPercent >= animalsAtStart && randomItemPercent < animalsAtStart + boxesAtStart)
             item = MapController.GetBoxesAtStart();
-        else if (randomItemPercent > animalsAtStart + boxesAtStart && randomItemPercent <= animalsAtStart + boxesAtStart + yardGroupAtStart)
+        else if (randomItemPercent >= animalsAtStart + boxesAtStart && randomItemPercent < animalsAtStart + boxesAtStart + yardGroupAtStart)
             item = MapController.GetYardGroupAtStart();
-        else if (randomItemPercent > animalsAtStart + boxesAtStart + yardGroupAtStart && randomItemPercent <= animalsAtStart + boxesAtStart + yardGroupAtStart + hayAtStart)
+        else if (randomItemPercent >= animalsAtStart + boxesAtStart + yardGroupAtStart && randomItemPercent < animalsAtStart + boxesAtStart + yardGroupAtStart + hayAtStart)
             item = MapController.GetHayAtStart();
 
 

@@ -35,7 +35,7 @@ public class SpriteAnimationController : MonoBehaviour
     private Image thisImage;
 
     public List<SpriteAnimation> Animations;
-    private AnimationState animationState;
+    private AnimationState animationState = AnimationState.Wait;
 
     public bool PlayOnAwake;
     private int nextIndex;
@@ -44,7 +44,8 @@ public class SpriteAnimationController : MonoBehaviour
     {
         thisImage = GetComponent<Image>();
 
-        if (PlayOnAwake)
+        // OnEnable starts an enabled component; PlayOnAwake starts one that wakes disabled.
+        if (PlayOnAwake && !enabled)
         {
             Play();
         }
@@ -82,7 +83,8 @@ public class SpriteAnimationController : MonoBehaviour
 
     public void StopAnimating()
     {
-        animationState = AnimationState.Stopping;
+        if (animationState != AnimationState.Wait)
+            animationState = AnimationState.Stopping;
     }
 
     /// <summary>

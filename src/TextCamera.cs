@@ -28,4 +28,9 @@ public class TextCamera : MonoBehaviour {
             Text.text = text;
         }
     }
+
+    void OnDestroy()
+    {
+        Destroy(RenderTexture);
+    }
 }

@@ -24,8 +24,11 @@ public class EffectTests
         var particle = Object.FindObjectOfType<TextParticle>();
         Assert.Equal("(1.00, 0.00, 1.80)", particle.transform.position.ToString());
         Assert.Contains(particle.TextCamera.Text.text, PraiseWords);
+        var texture = particle.TextCamera.RenderTexture;
         Frames(40);
         Assert.True(particle == null);
+        Engine.Frame();
+        Assert.True(texture == null);
     }
 
     [Fact]

@@ -47,11 +47,21 @@ public class UtilityTests
     }
 
     [Fact]
-    public void AnAnimationThatDoesNotLoopChainsTheNext()
+    public void AnAnimationThatDoesNotLoopChainsTheNextOnceAndAStopWithNothingRunningIsIgnored()
     {
-        var image = Sprites(Animation("Jump", false, "jump0"), Animation("Land", false, "land0"));
-        Frames(20);
-        Assert.Equal("land0", image.sprite.name);
+        var image = Sprites(Animation("Jump", false, "jump0"), Animation("Land", false, "land0"), Animation("Rest", false, "rest0"));
+        var shown = new[] { 10, 10, 20 }.Select(frames =>
+        {
+            Frames(frames);
+            return image.sprite.name;
+        });
+        Assert.Equal("jump0 land0 rest0", string.Join(" ", shown));
+
+        var controller = image.GetComponent<SpriteAnimationController>();
+        controller.StopAnimating();
+        controller.Play(Animation("Again", false, "again0"));
+        Frames(10);
+        Assert.Equal("again0", image.sprite.name);
     }
 
     [Fact]
@@ -85,14 +95,13 @@ public class UtilityTests
     public class Probe : CrossSceneSingelton<Probe> { }
 
     [Fact]
-    public void CrossSceneSingletonFindsTheScenesObjectAndGivesNullOnceOneIsDestroyed()
+    public void CrossSceneSingletonFindsTheScenesObjectAndMakesOneAfterASceneLoadDestroysIt()
     {
         Engine.Clear();
         var probe = new GameObject("Probe", typeof(Probe)).GetComponent<Probe>();
         Assert.Same(probe, Probe.Instance);
-        Assert.Equal("Probe", probe.gameObject.name);
-        Object.DestroyImmediate(probe.gameObject);
-        Assert.Null(Probe.Instance);
+        Engine.Clear();
+        Assert.Equal("(singleton) UtilityTests+Probe", Probe.Instance.gameObject.name);
     }
 
     [Fact]

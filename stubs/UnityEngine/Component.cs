@@ -25,6 +25,9 @@ namespace UnityEngine
     {
         internal bool awoken, enabledNow, started;
 
+        // Set before the object is activated: a disabled component wakes but is not enabled.
+        public bool enabled = true;
+
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.Start(this, routine);
 
         public void StopCoroutine(IEnumerator routine) => Engine.running.ForEach(c => c.done |= c.routine == routine);

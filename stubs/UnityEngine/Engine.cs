@@ -135,7 +135,7 @@ namespace UnityEngine
                 b.awoken = true;
                 Call(b, "Awake");
             }
-            if (!b.enabledNow && b.gameObject.activeInHierarchy)
+            if (!b.enabledNow && b.enabled && b.gameObject.activeInHierarchy)
             {
                 b.enabledNow = true;
                 Call(b, "OnEnable");
