@@ -38,11 +38,10 @@ public class IdFactory : MonoBehaviour
         get
         {
             string glyphs = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
-            var random = _random;
 
             string randomString = new string(
                 Enumerable.Repeat(glyphs, 8)
-                .Select(s => s[random.Next(s.Length)])
+                .Select(s => s[_random.Next(s.Length)])
                 .ToArray());
 
             if (_lastRandomString == randomString)
