@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        const BindingFlags DeclaredMembers = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal static readonly List<Coroutine> running = new List<Coroutine>();
         static readonly List<(Object target, double at)> pending = new List<(Object, double)>();
@@ -23,7 +23,7 @@ namespace UnityEngine
         {
             for (var type = target.GetType(); type != null; type = type.BaseType)
             {
-                var info = type.GetField(field, Fields);
+                var info = type.GetField(field, DeclaredMembers);
                 if (info != null)
                 {
                     info.SetValue(target, value);
@@ -78,7 +78,7 @@ namespace UnityEngine
         {
             for (var type = b.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
             {
-                var info = type.GetMethod(method, Fields);
+                var info = type.GetMethod(method, DeclaredMembers);
                 if (info != null)
                 {
                     info.Invoke(b, BindingFlags.DoNotWrapExceptions, null, info.GetParameters().Length == 0 ? null : new[] { arg }, null);
@@ -187,7 +187,7 @@ namespace UnityEngine
             Collect(source, copies);
             foreach (var copy in copies.Values)
                 for (var type = copy.GetType(); type != typeof(object); type = type.BaseType)
-                    foreach (var info in type.GetFields(Fields))
+                    foreach (var info in type.GetFields(DeclaredMembers))
                         info.SetValue(copy, Remap(info.GetValue(copy), copies));
             var root = (GameObject)copies[source];
             root.name += "(Clone)";
